@@ -7,16 +7,11 @@ using System.IO;
 
 using Android.App;
 using Android.Content;
-using Android.Content.Res;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
-using Android.Widget;
-using Android.Graphics;
 
 using Xamarin.Forms;
 
-using Java.Lang;
 
 using Android.Webkit;
 using Plugin.Connectivity;
