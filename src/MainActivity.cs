@@ -96,7 +96,13 @@ namespace Torrera
                 if (url.StartsWith("tel:") || url.StartsWith("sms:") )
                 {
                     Intent intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
-                    view.Context.StartActivity(intent);
+                    try
+                    {
+                        view.Context.StartActivity(intent);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                    }
                 }
                 else
                 {

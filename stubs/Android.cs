@@ -1,4 +1,4 @@
-// Stand-in for the Android host (Mono.Android): the device and its renderer, whose screen is the console. It fetches nothing over the network.
+// Stand-in for the Android host (Mono.Android): the device and its renderer, whose screen is the console. It fetches nothing over the network. With NO_PHONE_APPS set, it has no app for links it hands on.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -53,7 +53,11 @@ namespace Android.Content
 {
     public class Context
     {
-        public void StartActivity(Intent intent) => Console.WriteLine(intent);
+        public void StartActivity(Intent intent) => Console.WriteLine(Environment.GetEnvironmentVariable("NO_PHONE_APPS") == null ? intent : throw new ActivityNotFoundException());
+    }
+
+    public class ActivityNotFoundException : Exception
+    {
     }
 
     public class Intent
