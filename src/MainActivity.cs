@@ -69,7 +69,7 @@ namespace Torrera
         {
             WebView webview = FindViewById<WebView>(Resource.Id.webview);
 
-            if ((webview.Url).ToString().ToUpper().IndexOf("INDEX.HTML") > 0 || (webview.Url).ToString().ToUpper().IndexOf("INDEX.ASPX") > 0 || (webview.Url).ToString().ToUpper().IndexOf("ERROR.HTML") > 0 ||  (webview.Url).ToString().ToUpper().IndexOf("NOINTERNET.HTML") > 0 ||  (webview.Url).ToString().ToUpper().IndexOf("AVAILABILITY.HTML") > 0 || (webview.Url).ToString().ToUpper().IndexOf("AVAILABILITY.ASPX") > 0 || (webview.Url).ToString().ToUpper().IndexOf("HOME.HTML") > 0 || (webview.Url).ToString().ToUpper().IndexOf("HOME.ASPX") > 0 || (webview.Url).ToString().ToUpper().IndexOf("LOGIN") > 0 || (webview.Url).ToString().ToUpper().IndexOf("DASHBOARD") > 0)
+            if (webview.Url.ToUpper().IndexOf("INDEX.HTML") > 0 || webview.Url.ToUpper().IndexOf("INDEX.ASPX") > 0 || webview.Url.ToUpper().IndexOf("ERROR.HTML") > 0 ||  webview.Url.ToUpper().IndexOf("NOINTERNET.HTML") > 0 ||  webview.Url.ToUpper().IndexOf("AVAILABILITY.HTML") > 0 || webview.Url.ToUpper().IndexOf("AVAILABILITY.ASPX") > 0 || webview.Url.ToUpper().IndexOf("HOME.HTML") > 0 || webview.Url.ToUpper().IndexOf("HOME.ASPX") > 0 || webview.Url.ToUpper().IndexOf("LOGIN") > 0 || webview.Url.ToUpper().IndexOf("DASHBOARD") > 0)
             {                
                 AlertDialog alert = new AlertDialog.Builder(this).Create();
                 alert.SetTitle("Alririx?");
