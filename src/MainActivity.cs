@@ -52,7 +52,7 @@ namespace Torrera
                 webview.LoadUrl("http://203.0.113.10:336/index.html");
                 webview.SetWebViewClient(new MyWebViewClient());
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 webview.LoadUrl("file:///android_asset/error.html");
                 webview.SetWebViewClient(new MyWebViewClient());                
